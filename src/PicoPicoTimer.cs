@@ -368,6 +368,9 @@ namespace PicoPicoTimer {
             this.numericUpDownHours.TextChanged += new EventHandler(this.NumericUpDownHours_TextChanged);
             this.numericUpDownMinutes.TextChanged += new EventHandler(this.NumericUpDownMinutes_TextChanged);
             this.numericUpDownSeconds.TextChanged += new EventHandler(this.NumericUpDownSeconds_TextChanged);
+            // Mono raises a time field's KeyUp on the text box inside it, not on the field; Windows only on the field
+            foreach (var field in new[] {numericUpDownHours, numericUpDownMinutes, numericUpDownSeconds})
+                foreach (Control part in field.Controls) part.KeyUp += new KeyEventHandler(this.PicoPicoTimer_KeyUp);
         }
 
         private void WakeupDisplayB() {

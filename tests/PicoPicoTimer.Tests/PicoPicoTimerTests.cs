@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -60,11 +61,12 @@ namespace PicoPicoTimer.Tests {
             return done();
         }
 
-        // A key typed in a time field: KeyDown then KeyUp, as the field raises them.
+        // A key typed in a time field: KeyDown then KeyUp on the text box inside it, which has the keyboard.
         private static KeyEventArgs Type(Control field, Keys key) {
             var e = new KeyEventArgs(key);
+            var box = field.Controls.OfType<TextBox>().Single();
             foreach (var name in new[] {"OnKeyDown", "OnKeyUp"})
-                typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(field, new object[] {e});
+                typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] {e});
             return e;
         }
 
