@@ -241,15 +241,16 @@ namespace PicoPicoTimer {
             }
 
             private void Timer_Elapsed(object sender, ElapsedEventArgs e) {
+                bool end;
                 lock (_lockobj) {
                     if (_timer == null) return;
                     _elapsedTime = _elapsedTime.Add(new TimeSpan(0, 0, 1));
-                    _action.Invoke();
-                    if (_target <= _elapsedTime) {
-                        _timer.Stop();
-                        _endAction.Invoke();
-                    }
+                    end = _target <= _elapsedTime;
+                    if (end) _timer.Stop();
                 }
+                // outside the lock: the actions wait on the UI thread, whose Stop waits on the lock
+                _action.Invoke();
+                if (end) _endAction.Invoke();
             }
 
             public void Stop() {
@@ -468,6 +469,7 @@ namespace PicoPicoTimer {
             kt.Start(elaps,
                 action: () => {
                     this.Invoke((MethodInvoker)delegate () {
+                        if (status != Status.Running) return; // Stop came first
                         var timeLeft = kt.TimeLeft;
                         numericUpDownHours.Value = timeLeft.Hours;
                         numericUpDownMinutes.Value = timeLeft.Minutes;
@@ -475,6 +477,7 @@ namespace PicoPicoTimer {
                     });
                 },
                 endAction: () => {
+                    if (status != Status.Running) return; // Stop came first
                     Monitor.PowerOn();
                     WakeupDisplayB();
                     status = Status.Buzzer;
@@ -680,7 +683,7 @@ namespace PicoPicoTimer {
 
         //サウンドファイル選択のダイアログ
         private string GetSoundFileName(string str, string soundname) {
-            string fn = "";
+            string fn = str;
 
             using (OpenFileDialog dialog = new OpenFileDialog()) {
                 dialog.FileName = File.Exists(str) ? str : soundname;

@@ -119,6 +119,17 @@ namespace PicoPicoTimer.Tests {
             Assert.Equal("Start(&S)", Button("buttonStart").Text);
             WaitFor(() => false, 1200);
             Assert.Equal("0:0:5", Time);
+
+            // Stop pressed while the last tick waits for the window: it halts there, with no alarm and no late tick.
+            SetSeconds(1);
+            Button("buttonStart").PerformClick();
+            Thread.Sleep(1300);
+            var window = Thread.CurrentThread;
+            using (new System.Threading.Timer(_ => window.Interrupt(), null, 5000, Timeout.Infinite))
+                Button("buttonStart").PerformClick();
+            WaitFor(() => false, 300);
+            Assert.Equal("Stop", Status);
+            Assert.Equal("0:0:1", Time);
         }
 
         private void SetSeconds(int seconds) {
@@ -239,7 +250,7 @@ namespace PicoPicoTimer.Tests {
             Assert.Equal(wav, Get<TextBox>("textBoxSound1").Text);
             AnswerDialog(false);
             Button("buttonSound2").PerformClick();
-            Assert.Equal("(not Found)", Get<TextBox>("textBoxSound2").Text);
+            Assert.Equal(wav, Get<TextBox>("textBoxSound2").Text);
             Assert.Equal(2, answered);
 
             Get<CheckBox>("checkBoxUseBeep").Checked = true;
