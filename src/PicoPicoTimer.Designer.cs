@@ -267,7 +267,7 @@ namespace PicoPicoTimer {
             this.buttonSound1.TabIndex = 10;
             this.buttonSound1.Text = "1st(first)";
             this.buttonSound1.UseVisualStyleBackColor = true;
-            this.buttonSound1.Click += new System.EventHandler(this.ButtonSound11_Click);
+            this.buttonSound1.Click += new System.EventHandler(this.ButtonSound1_Click);
             // 
             // numericUpDownSoundDelay
             // 
@@ -364,7 +364,7 @@ namespace PicoPicoTimer {
             this.Name = "PicoPicoTimer";
             this.Text = "PicoPicoTimer";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.PicoPicoTimer_FormClosing);
-            this.Load += new System.EventHandler(this.PicoPicoTimger_Load);
+            this.Load += new System.EventHandler(this.PicoPicoTimer_Load);
             this.SizeChanged += new System.EventHandler(this.PicoPicoTimer_SizeChanged);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.PicoPicoTimer_KeyUp);
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownHours)).EndInit();

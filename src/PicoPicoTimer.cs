@@ -290,7 +290,7 @@ namespace PicoPicoTimer {
         [DllImport("user32.dll")]
         public static extern bool PostMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
 
-        private const int MOUSEEVENTF_MOVED = 0x0001;
+        private const int MOUSEEVENTF_MOVE = 0x0001;
 
         /// <summary>
         /// The INPUT structure is used by SendInput to store information for synthesizing input events.
@@ -374,13 +374,13 @@ namespace PicoPicoTimer {
                 foreach (Control part in field.Controls) part.KeyUp += new KeyEventHandler(this.PicoPicoTimer_KeyUp);
         }
 
-        private void WakeupDisplayB() {
+        private void WakeupDisplay() {
             var inp = new INPUT[2];
             inp[0].mi.dx = 100;
             // A 0x0001 value of the structure’s dwFlags member specifies relative data rather than absolute data. 
-            inp[0].mi.dwFlags = MOUSEEVENTF_MOVED;
+            inp[0].mi.dwFlags = MOUSEEVENTF_MOVE;
             inp[1].mi.dx = -100;
-            inp[1].mi.dwFlags = MOUSEEVENTF_MOVED;
+            inp[1].mi.dwFlags = MOUSEEVENTF_MOVE;
             SendInput(2, inp, Marshal.SizeOf(inp[0]));
         }
 
@@ -479,7 +479,7 @@ namespace PicoPicoTimer {
                 endAction: () => {
                     if (status != Status.Running) return; // Stop came first
                     Monitor.PowerOn();
-                    WakeupDisplayB();
+                    WakeupDisplay();
                     status = Status.Buzzer;
 
                     while (status == Status.Buzzer) {
@@ -572,7 +572,7 @@ namespace PicoPicoTimer {
         }
 
         //フォームLoadイベント
-        private void PicoPicoTimger_Load(object sender, EventArgs e) {
+        private void PicoPicoTimer_Load(object sender, EventArgs e) {
             SettingLoad();
         }
 
@@ -604,7 +604,7 @@ namespace PicoPicoTimer {
             }
 
             buttonOption.Text = Settings.Instance.OptionVisible ? opname2 : opname1;
-            OptionVisivle();
+            OptionVisible();
 
             try {
                 if (!File.Exists(textBoxSound1.Text)) textBoxSound1.Text = "(not Found)";
@@ -663,7 +663,7 @@ namespace PicoPicoTimer {
         }
 
 
-        private void ButtonSound11_Click(object sender, EventArgs e) {
+        private void ButtonSound1_Click(object sender, EventArgs e) {
             textBoxSound1.Text = GetSoundFileName(textBoxSound1.Text, "C:\\Windows\\Media\\notify.wav");
             try {
                 if (!File.Exists(textBoxSound1.Text)) textBoxSound1.Text = "(not Found)";
@@ -797,7 +797,7 @@ namespace PicoPicoTimer {
             buttonSoundTest.Text = "Sound Test";
         }
 
-        private void OptionVisivle() {
+        private void OptionVisible() {
             if (Settings.Instance.OptionVisible) {
                 buttonOption.Text = opname2;
                 Width = 320;
@@ -816,7 +816,7 @@ namespace PicoPicoTimer {
 
         private void ButtonOption_Click(object sender, EventArgs e) {
             Settings.Instance.OptionVisible = !Settings.Instance.OptionVisible;
-            OptionVisivle();
+            OptionVisible();
         }
 
 
