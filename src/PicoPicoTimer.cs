@@ -215,8 +215,8 @@ namespace PicoPicoTimer {
             Buzzer
         }
 
-        private static String opname1 = "Option";
-        private static String opname2 = "Op Close";
+        private static String optionOpenText = "Option";
+        private static String optionCloseText = "Op Close";
 
         public class PicoTimer {
             private object _lockobj = new object();
@@ -262,10 +262,10 @@ namespace PicoPicoTimer {
 
             public TimeSpan TimeLeft {
                 get {
-                    var target = _target - _elapsedTime;
-                    if (target.TotalMilliseconds <= 0.0)
+                    var timeLeft = _target - _elapsedTime;
+                    if (timeLeft.TotalMilliseconds <= 0.0)
                         return new TimeSpan(0, 0, 0);
-                    return target;
+                    return timeLeft;
                 }
             }
         }
@@ -447,7 +447,7 @@ namespace PicoPicoTimer {
         private int seconds;
 
         private Status status;
-        private PicoTimer kt;
+        private PicoTimer picoTimer;
         private bool _bFirst = false;
 
         private System.Media.SoundPlayer player = null;
@@ -459,18 +459,18 @@ namespace PicoPicoTimer {
             hours = (int)numericUpDownHours.Value;
             minutes = (int)numericUpDownMinutes.Value;
             seconds = (int)numericUpDownSeconds.Value;
-            TimeSpan elaps = new TimeSpan(hours, minutes, seconds);
+            TimeSpan time = new TimeSpan(hours, minutes, seconds);
             status = Status.Running;
             buttonStart.Text = "Stop(&S)";
-            kt = new PicoTimer();
+            picoTimer = new PicoTimer();
             _bFirst = true;
 
             _bFirst = true;
-            kt.Start(elaps,
+            picoTimer.Start(time,
                 action: () => {
                     this.Invoke((MethodInvoker)delegate () {
                         if (status != Status.Running) return; // Stop came first
-                        var timeLeft = kt.TimeLeft;
+                        var timeLeft = picoTimer.TimeLeft;
                         numericUpDownHours.Value = timeLeft.Hours;
                         numericUpDownMinutes.Value = timeLeft.Minutes;
                         numericUpDownSeconds.Value = timeLeft.Seconds;
@@ -518,7 +518,7 @@ namespace PicoPicoTimer {
         }
 
         private void Stop() {
-            kt.Stop();
+            picoTimer.Stop();
             Restore();
         }
 
@@ -603,7 +603,7 @@ namespace PicoPicoTimer {
                 TopMost = checkBoxTopMost.Checked = Settings.Instance.TopMost;
             }
 
-            buttonOption.Text = Settings.Instance.OptionVisible ? opname2 : opname1;
+            buttonOption.Text = Settings.Instance.OptionVisible ? optionCloseText : optionOpenText;
             OptionVisible();
 
             try {
@@ -799,14 +799,14 @@ namespace PicoPicoTimer {
 
         private void OptionVisible() {
             if (Settings.Instance.OptionVisible) {
-                buttonOption.Text = opname2;
+                buttonOption.Text = optionCloseText;
                 Width = 320;
                 Height = 352;
                 groupBoxOption.Visible = true;
                 labelVer.Visible = true;
             }
             else {
-                buttonOption.Text = opname1;
+                buttonOption.Text = optionOpenText;
                 Width = 286;
                 Height = 160;
                 groupBoxOption.Visible = false;
@@ -820,10 +820,10 @@ namespace PicoPicoTimer {
         }
 
 
-        private void NumericUpDown_SelectAll(NumericUpDown answerBox) {
-            if (answerBox != null) {
-                int keta = answerBox.Value.ToString().Length;
-                answerBox.Select(0, keta);
+        private void NumericUpDown_SelectAll(NumericUpDown numericUpDown) {
+            if (numericUpDown != null) {
+                int keta = numericUpDown.Value.ToString().Length;
+                numericUpDown.Select(0, keta);
             }
         }
 
