@@ -387,17 +387,14 @@ namespace PicoPicoTimer {
 
         private void SKeyProc() {
             switch (status) {
-                case Status
-                    .Stop:
+                case Status.Stop:
                     Start();
 
                     break;
-                case Status
-                    .Running:
+                case Status.Running:
                     Stop();
                     break;
-                case Status
-                    .Buzzer:
+                case Status.Buzzer:
                     Restore();
                     break;
             }
@@ -411,8 +408,7 @@ namespace PicoPicoTimer {
         //Resetボタン
         private void ButtonReset_Click(object sender, EventArgs e) {
             switch (status) {
-                case Status
-                    .Stop:
+                case Status.Stop:
                     status = Status.Stop;
                     buttonStart.Text = "Start(&S)";
                     numericUpDownHours.Value = 0;
@@ -627,13 +623,11 @@ namespace PicoPicoTimer {
 
         private void KeyUpProc(KeyEventArgs e) {
             switch (e.KeyCode) {
-                case Keys
-                    .S:
+                case Keys.S:
                     SKeyProc();
                     break;
 
-                case Keys
-                    .D:
+                case Keys.D:
                     DKeyProcAsync();
                     break;
             }
