@@ -177,8 +177,7 @@ namespace PicoPicoTimer {
                             "質問(Optionで保存先を変更できます)",
                             MessageBoxButtons.YesNo,
                             MessageBoxIcon.Warning) != DialogResult.Yes) return false;
-                        var di = new DirectoryInfo(directory);
-                        di.Create();
+                        new DirectoryInfo(directory).Create();
                     }
 
                     if (File.Exists(path)) File.Delete(path);
@@ -196,15 +195,11 @@ namespace PicoPicoTimer {
             }
 
             private static string GetSettingPath() {
-                var name = Application.ProductName;
-
-                return Path.Combine(Application.StartupPath, name + ".ini");
+                return Path.Combine(Application.StartupPath, Application.ProductName + ".ini");
             }
 
             private static string GetSettingPathOld() {
-                var name = Application.ProductName;
-
-                return Path.Combine(Application.StartupPath, name + ".config");
+                return Path.Combine(Application.StartupPath, Application.ProductName + ".config");
             }
         }
 
@@ -374,6 +369,9 @@ namespace PicoPicoTimer {
                 foreach (Control part in field.Controls) part.KeyUp += new KeyEventHandler(this.PicoPicoTimer_KeyUp);
         }
 
+        // Code that uses SendInput to generate a relative mouse movement
+        // that forces the system to repaint/refresh the display until
+        // the monitor powers up
         private void WakeupDisplay() {
             var inp = new INPUT[2];
             inp[0].mi.dx = 100;
@@ -459,8 +457,6 @@ namespace PicoPicoTimer {
             status = Status.Running;
             buttonStart.Text = "Stop(&S)";
             picoTimer = new PicoTimer();
-            _bFirst = true;
-
             _bFirst = true;
             picoTimer.Start(time,
                 action: () => {
@@ -577,7 +573,7 @@ namespace PicoPicoTimer {
             SetTime(0, 10, 0);
             var ver = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
             Text = ver.ProductName;
-            labelVer.Text = "v." + ver.FileVersion.ToString();
+            labelVer.Text = "v." + ver.FileVersion;
 
             if (Settings.LoadFromXmlFile()) {
                 if (Settings.Instance.PosX < 0 || Settings.Instance.PosY < 0) {
@@ -618,7 +614,7 @@ namespace PicoPicoTimer {
             fInfo.hwnd = this.Handle;
             fInfo.dwFlags = FLASHW_ALL;
             fInfo.uCount = 1;
-            fInfo.dwTimeout = FLASHW_STOP;
+            fInfo.dwTimeout = 0;
         }
 
         private void KeyUpProc(KeyEventArgs e) {
@@ -857,9 +853,5 @@ namespace PicoPicoTimer {
                 NumericUpDown_SelectAll(numericUpDownSeconds);
             }
         }
-
-        // Code that uses SendInput to generate a relative mouse movement
-        // that forces the system to repaint/refresh the display until
-        // the monitor powers up
     }
 }
