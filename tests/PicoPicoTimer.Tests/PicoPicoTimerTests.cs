@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Xunit;
 
 namespace PicoPicoTimer.Tests {
-    // Each job of shared/JOBS.md through the real form: created, shown, its buttons pressed, its controls read.
+    // What the user does with the window, through the real form: created, shown, its buttons pressed, its controls read.
     public class PicoPicoTimerTests : IDisposable {
         // Where the form keeps its settings: PicoPicoTimer.ini, and the old PicoPicoTimer.config, beside the program.
         private static readonly string Ini = SettingPath("GetSettingPath");
